@@ -1,6 +1,4 @@
 using UnityEngine;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
 using UnityEngine.UI;
 
 public class CraneControls : MonoBehaviour

@@ -52,7 +52,14 @@ public class ParkingInside : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-
+        // The bar fills over a second while the player stays inside; WWait sets startDetection
+        // back, so a full bar is rewarded once.
+        if (!startDetection)
+        {
+            Foreground.GetComponent<Image>().fillAmount += Time.deltaTime;
+            if (Foreground.GetComponent<Image>().fillAmount >= 1)
+                StartCoroutine(WWait());
+        }
     }
 
     void OnTriggerEnter(Collider col)
@@ -67,6 +74,7 @@ public class ParkingInside : MonoBehaviour
             // Cleared while the player is inside the zone and set back to true on exit or after a
             // reward.
             startDetection = false;
+            parked = 1;
 
             Foreground.GetComponent<Image>().fillAmount = 0;
             Debug.Log("y is " + y + "point " + points);
@@ -79,6 +87,7 @@ public class ParkingInside : MonoBehaviour
         {
 
             startDetection = true;
+            parked = 0;
             // Leaving the zone resets y to zero, while x keeps its value.
             y = 0;
             Foreground.SetActive(false);
@@ -89,13 +98,13 @@ public class ParkingInside : MonoBehaviour
     }
 
     /// <summary>
-    /// Awards 100 to the saved Cash key and to points, then shows the plus effect for one second
+    /// Awards 100 to the saved TotalCash and to points, then shows the plus effect for one second
     /// before moving to the next spot.
     /// </summary>
     IEnumerator WWait()
     {
 
-        PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") + 100);
+        PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 100);
         points += 100;
         y++;
         startDetection = true;

@@ -36,6 +36,7 @@ public class SetAllForLevels : MonoBehaviour {
 			PlayerPrefs.SetInt ("VehicleNo", 2);
 			fullTruckPlayer.gameObject.SetActive (false);
 			craneCity.gameObject.SetActive (false);
+			fullTruckCity.gameObject.SetActive (false);
 			fullTruckDesert.gameObject.SetActive (true);
 			craneDesert.gameObject.SetActive (true);
 
