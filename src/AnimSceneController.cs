@@ -350,7 +350,7 @@ public class AnimSceneController : MonoBehaviour
         {
             // Changes are per frame, not per second. At 0.075 per frame, alpha goes from 0 to 1 in
             // about 14 frames; at 0.05 per frame it falls back in 20.
-            if (fadePanel.transform.GetComponent<Image>().color.a < 255f)
+            if (fadePanel.transform.GetComponent<Image>().color.a < 1f)
             {
                 fadePanel.transform.GetComponent<Image>().color += new Color(0, 0, 0, 0.075f) ;
             }

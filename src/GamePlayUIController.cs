@@ -200,6 +200,7 @@ public class GamePlayUIController : MonoBehaviour {
 	}
 	public void OnButtonRestartLevel(){
 		MoPubAds.showAd (MoPubAds._interstitialOnGpEndId);
+		Time.timeScale = 1.0f;
 		Application.LoadLevel ("Objective_Scene");
 		AllStaticZero ();
 		GetComponent<AudioSource> ().PlayOneShot (btnPress);
@@ -211,6 +212,10 @@ public class GamePlayUIController : MonoBehaviour {
 	public void AllStaticZero(){
 		ParkingInsideCrane.x = 0;
 		ParkingInsideCrane.y = 0;
+		ParkingWarCrane.x = 0;
+		ParkingWarCrane.y = 0;
+		ParkingInside.x = 0;
+		ParkingInside.y = 0;
 		HurdleDetection.health = 100;
 		l = 0;
 	}

@@ -38,8 +38,8 @@ public class ParkingInside : MonoBehaviour
     }
     void Start()
     {
-        // Only points is reset on start; x and y are static and keep their values across scene
-        // reloads until SetParking or OnTriggerExit clears them.
+        // Only points is reset here; x and y are static, and the HUD's AllStaticZero clears them
+        // when the level starts or restarts.
         points = 0;
 
 

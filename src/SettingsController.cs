@@ -15,6 +15,7 @@ public class SettingsController : MonoBehaviour {
 	
 	void Start () {
 		dayNightText.text = "Day Time Mode";
+		modeSlider.value = PlayerPrefs.GetInt ("Mode");
 	}
 
 	void Update () {

@@ -66,10 +66,14 @@ public class HudTests : SceneTest {
 
 		ParkingInsideCrane.x = 2;
 		ParkingInsideCrane.y = 3;
+		ParkingWarCrane.x = ParkingWarCrane.y = 1;
+		ParkingInside.x = ParkingInside.y = 1;
 		HurdleDetection.health = 40;
+		hud.OnButtonPause ();
 		hud.OnButtonRestartLevel ();
+		Assert.Equal (1f, Time.timeScale);
 		Assert.Contains ("showAd " + MoPubAds._interstitialOnGpEndId, MoPubAds.asked);
-		Assert.Equal (0, ParkingInsideCrane.x + ParkingInsideCrane.y);
+		Assert.Equal (0, ParkingInsideCrane.x + ParkingInsideCrane.y + ParkingWarCrane.x + ParkingWarCrane.y + ParkingInside.x + ParkingInside.y);
 		Assert.Equal (100, HurdleDetection.health);
 		Assert.Equal ("Objective_Scene", Application.requestedLevel);
 	}

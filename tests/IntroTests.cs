@@ -135,6 +135,8 @@ public class IntroTests : SceneTest {
 		sc.tiltBtn = Scenes.Obj ("Tilt").AddComponent<Button> ();
 		sc.modeSlider = Scenes.Obj ("Mode").AddComponent<Slider> ();
 		sc.dayNightText = Scenes.Obj ("DayNight").AddComponent<Text> ();
+		// The screen opens before the player can touch the slider.
+		Engine.Run (0.02f);
 		return sc;
 	}
 }
