@@ -70,7 +70,6 @@ public class WorkTests : SceneTest {
 			war.tpark = spots;
 			war.craneWar = pose;
 		}
-		ParkingWarCrane.x = ParkingWarCrane.y = 0;
 		Engine.Run (0.02f);
 
 		spots [0].SendMessage ("OnTriggerEnter", crane.GetComponent<Collider> ());
