@@ -18,12 +18,11 @@ public class HurdleDetection : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		health = 100;
+		health = maxHealth;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		Image image = GetComponent<Image>();
 		right = transform.TransformDirection(Vector3.right);
 		Debug.DrawRay(transform.position + transform.right, right, Color.red);
 
@@ -33,7 +32,7 @@ public class HurdleDetection : MonoBehaviour {
 			}
 		}
 			// Fill is health over max. For example, 70/100 gives 0.7.
-			healthBar.fillAmount=(float)health/(float)maxHealth;
+			healthBar.fillAmount=(float)health/maxHealth;
 	}
 
 	void OnCollisionEnter(Collision col){
