@@ -147,7 +147,7 @@ public class GamePlayUIController : MonoBehaviour {
 	public void OnRewind(){	}
 	public void ShowInsText(string ins){	
 		insText.gameObject.SetActive (true);
-		insText.text = ins.ToString ();
+		insText.text = ins;
 		StartCoroutine (InsWait ());
 	}
 	IEnumerator InsWait(){
