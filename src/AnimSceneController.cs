@@ -64,7 +64,7 @@ public class AnimSceneController : MonoBehaviour
     public bool isFade;
 
     int lvlNo;
-    int l = 0;
+    int letterIndex = 0;
 
 
     // Use this for initialization
@@ -312,12 +312,12 @@ public class AnimSceneController : MonoBehaviour
     public void missionOne(string st)
     {
 
-        if (l < st.Length)
+        if (letterIndex < st.Length)
         {
             // The letter is read from mission1 but bounded by st.Length, so st must be mission1 or
             // no longer than it.
-            missionText.text = missionText.text + mission1[l];
-            l++;
+            missionText.text = missionText.text + mission1[letterIndex];
+            letterIndex++;
         }
         else
         {
